@@ -1,0 +1,25 @@
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+using System.Runtime.CompilerServices;
+
+[DebugInfoInPDB]
+[NativeCppClass]
+[MiscellaneousBits(64)]
+[StructLayout(LayoutKind.Sequential, Size = 32)]
+internal struct FindAttributeByNameAndClassId
+{
+    /// <summary>
+    /// The 32-byte search object is copied and destroyed by native helpers.
+    /// </summary>
+    [SpecialName]
+    public static unsafe void CopyFrom(FindAttributeByNameAndClassId* ish, FindAttributeByNameAndClassId* ash)
+    {
+        Module1.fcx(ish, ash);
+    }
+
+    [SpecialName]
+    public static unsafe void Destroy(FindAttributeByNameAndClassId* ish)
+    {
+        Module1.fcu(ish);
+    }
+}

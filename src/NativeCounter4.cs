@@ -1,0 +1,25 @@
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+using System.Runtime.CompilerServices;
+
+[NativeCppClass]
+[MiscellaneousBits(64)]
+[DebugInfoInPDB]
+[StructLayout(LayoutKind.Sequential, Size = 4)]
+internal struct NativeCounter4
+{
+    /// <summary>
+    /// The four-byte counter is copied and released by native helpers.
+    /// </summary>
+    [SpecialName]
+    public static unsafe void CopyFrom(NativeCounter4* ish, NativeCounter4* ash)
+    {
+        Module1.fbo(ish, ash);
+    }
+
+    [SpecialName]
+    public static unsafe void Destroy(NativeCounter4* ish)
+    {
+        Module1.fbp(ish);
+    }
+}

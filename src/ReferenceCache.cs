@@ -1,0 +1,26 @@
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+using System.Runtime.CompilerServices;
+
+
+[DebugInfoInPDB]
+[NativeCppClass]
+[MiscellaneousBits(64)]
+[StructLayout(LayoutKind.Sequential, Size = 36)]
+internal struct ReferenceCache
+{
+    /// <summary>
+    /// The 36-byte cache is copied and destroyed by native helpers.
+    /// </summary>
+    [SpecialName]
+    public static unsafe void CopyFrom(ReferenceCache* ish, ReferenceCache* ash)
+    {
+        Module1.fmn(ish, ash);
+    }
+
+    [SpecialName]
+    public static unsafe void Destroy(ReferenceCache* ish)
+    {
+        Module1.fmt(ish);
+    }
+}

@@ -1,0 +1,29 @@
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+using System.Runtime.CompilerServices;
+
+namespace std
+{
+    [DebugInfoInPDB]
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 28)]
+    [MiscellaneousBits(64)]
+    [UnsafeValueType]
+    internal struct LocaleBuffer28
+    {
+        /// <summary>
+        /// Copying and destroying the 28-byte buffer run native helpers.
+        /// </summary>
+        [SpecialName]
+        public static unsafe void CopyFrom(LocaleBuffer28* ish, LocaleBuffer28* ash)
+        {
+            Module1.exz(ish, ash);
+        }
+
+        [SpecialName]
+        public static unsafe void Destroy(LocaleBuffer28* ish)
+        {
+            Module1.eya(ish);
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using Microsoft.VisualC;
+using System.Runtime.CompilerServices;
+
+namespace std
+{
+    [NativeCppClass]
+    [DebugInfoInPDB]
+    [MiscellaneousBits(64)]
+    internal struct LocaleSlot36
+    {
+        /// <summary>
+        /// Copying does nothing for this slot type.
+        /// </summary>
+        [SpecialName]
+        public static unsafe void CopyFrom(LocaleSlot36* ish, LocaleSlot36* ash)
+        {
+        }
+    }
+}

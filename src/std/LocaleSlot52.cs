@@ -1,0 +1,19 @@
+using Microsoft.VisualC;
+using System.Runtime.CompilerServices;
+
+namespace std
+{
+    [NativeCppClass]
+    [MiscellaneousBits(64)]
+    [DebugInfoInPDB]
+    internal struct LocaleSlot52
+    {
+        /// <summary>
+        /// Copying does nothing for this slot type.
+        /// </summary>
+        [SpecialName]
+        public static unsafe void CopyFrom(LocaleSlot52* ish, LocaleSlot52* ash)
+        {
+        }
+    }
+}

@@ -1,0 +1,20 @@
+using Microsoft.VisualC;
+using System.Runtime.CompilerServices;
+
+
+namespace std
+{
+    [DebugInfoInPDB]
+    [MiscellaneousBits(64)]
+    [NativeCppClass]
+    internal struct LocaleSlot60
+    {
+        /// <summary>
+        /// Copying does nothing for this slot type.
+        /// </summary>
+        [SpecialName]
+        public static unsafe void CopyFrom(LocaleSlot60* ish, LocaleSlot60* ash)
+        {
+        }
+    }
+}

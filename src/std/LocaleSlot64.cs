@@ -1,0 +1,20 @@
+using Microsoft.VisualC;
+using System.Runtime.CompilerServices;
+
+
+namespace std
+{
+    [DebugInfoInPDB]
+    [NativeCppClass]
+    [MiscellaneousBits(64)]
+    internal struct LocaleSlot64
+    {
+        /// <summary>
+        /// Copying does nothing for this slot type.
+        /// </summary>
+        [SpecialName]
+        public static unsafe void CopyFrom(LocaleSlot64* ish, LocaleSlot64* ash)
+        {
+        }
+    }
+}

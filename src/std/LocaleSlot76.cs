@@ -1,0 +1,20 @@
+using Microsoft.VisualC;
+using System.Runtime.CompilerServices;
+
+
+namespace std
+{
+    [NativeCppClass]
+    [DebugInfoInPDB]
+    [MiscellaneousBits(64)]
+    internal struct LocaleSlot76
+    {
+        /// <summary>
+        /// Copying does nothing for this slot type.
+        /// </summary>
+        [SpecialName]
+        public static unsafe void CopyFrom(LocaleSlot76* ish, LocaleSlot76* ash)
+        {
+        }
+    }
+}

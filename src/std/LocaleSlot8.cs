@@ -1,0 +1,20 @@
+using Microsoft.VisualC;
+using System.Runtime.CompilerServices;
+
+namespace std
+{
+    [NativeCppClass]
+    [MiscellaneousBits(64)]
+    [DebugInfoInPDB]
+    internal struct LocaleSlot8
+    {
+        /// <summary>
+        /// Copying is handed to Module1.eyk; the other slot types copy nothing.
+        /// </summary>
+        [SpecialName]
+        public static unsafe void CopyFrom(LocaleSlot8* ish, LocaleSlot8* ash)
+        {
+            Module1.eyk(ish, ash);
+        }
+    }
+}

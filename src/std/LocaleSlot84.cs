@@ -1,0 +1,19 @@
+using Microsoft.VisualC;
+using System.Runtime.CompilerServices;
+
+namespace std
+{
+    [MiscellaneousBits(64)]
+    [DebugInfoInPDB]
+    [NativeCppClass]
+    internal struct LocaleSlot84
+    {
+        /// <summary>
+        /// Copying does nothing for this slot type.
+        /// </summary>
+        [SpecialName]
+        public static unsafe void CopyFrom(LocaleSlot84* ish, LocaleSlot84* ash)
+        {
+        }
+    }
+}
