@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Text;
 using DmsApi;
 using DmsApi.Interfaces;
 using System.Windows.Forms;
@@ -40,6 +41,21 @@ namespace PwIntegrationProvider
         public virtual DmsDialogResult SelectFolder(string Title, bool canCreateNew, bool allowLocalSelection, ref string folderOdmaid)
         {
             return SelectFolder(Title, canCreateNew, allowLocalSelection, ref folderOdmaid, false);
+        }
+
+        /// <summary>
+        /// Shows the DMS folder-selection dialog; folderOdmaid changes only when it is confirmed.
+        /// </summary>
+        public virtual DmsDialogResult SelectFolder(string Title, bool canCreateNew, bool allowLocalSelection, ref string folderOdmaid, bool extendedOptions)
+        {
+            int options = (canCreateNew ? 1 : 0) | (allowLocalSelection ? 2 : 0) | (extendedOptions ? 4 : 0);
+            StringBuilder folder = new StringBuilder(folderOdmaid, 1024);
+            if (Module1.aaApi_SelectFolderDialog(Title, options, folder, folder.Capacity) == 0)
+            {
+                return DmsDialogResult.Cancel;
+            }
+            folderOdmaid = folder.ToString();
+            return DmsDialogResult.OK;
         }
         #endregion
 

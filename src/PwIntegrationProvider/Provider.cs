@@ -275,6 +275,14 @@ namespace PwIntegrationProvider
 			RecordFeatureUsageWithDocument(null, featureName, documentOdmaid);
 		}
 
+		/// <summary>
+		/// A null application falls back to the provider's own feature-tracking application.
+		/// </summary>
+		public virtual void RecordFeatureUsageWithDocument(string application, string featureName, string documentOdmaid)
+		{
+			Module1.aaApi_RecordFeatureUsage(application ?? m_featureTrackingApplication, featureName, documentOdmaid);
+		}
+
 		private DocumentStorage m_storage;
 
 		private IReferenceOperations m_refOperations;

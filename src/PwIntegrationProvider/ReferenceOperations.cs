@@ -29,5 +29,22 @@ namespace PwIntegrationProvider
         {   // delete the link, using the elementid of the reference
             return this.Remove(masterOdmaid, refinfo.ElementID);
         }
+
+        /// <summary>
+        /// Attaches the reference to the referenced document; an existing reference with the same
+        /// element id is replaced.
+        /// </summary>
+        public virtual bool Add(string masterOdmaid, ReferenceInformation refinfo)
+        {
+            return Module1.aaApi_SetReference(masterOdmaid, refinfo.ElementID, refinfo.ReferencedOdmaid) != 0;
+        }
+
+        /// <summary>
+        /// False where the master has no reference with this element id.
+        /// </summary>
+        public virtual bool Remove(string masterOdmaid, ulong elementId)
+        {
+            return Module1.aaApi_DeleteReference(masterOdmaid, elementId) != 0;
+        }
     }
 }
