@@ -22,9 +22,10 @@ unsafe partial class Module1
         }
     }
     /// <summary>
-    /// Divides the byte span by 16, the size of one _GUID, so 64 bytes between the pointers give 4.
+    /// Divides the reserved byte span by 16, the size of one _GUID, so 64 bytes between _Myfirst and
+    /// _Myend give 4.
     /// </summary>
-    internal static uint GetCapacity(Buffer* t) { return (uint)((t->_Mylast - t->_Myfirst) >> 4); }
+    internal static uint GetCapacity(Buffer* t) { return (uint)((t->_Myend - t->_Myfirst) >> 4); }
     internal static BufferPosition* GetBegin(Buffer* t, BufferPosition* x) { x->v = t->_Myfirst; return x; }
     internal static BufferPosition* GetEnd(Buffer* t, BufferPosition* x) { x->v = t->_Mylast; return x; }
     internal static void FreeGuid(LocaleSlot20* t, _GUID* _Ptr, uint __unnamed001) { delete((void*)_Ptr); }

@@ -366,7 +366,6 @@ internal partial class Module1
     internal static unsafe ATL.CComVariant * SetVariantString(ATL.CComVariant * self,
         char * lpszSrc)
     {
-        *(short *)self = 0;
         VariantClear((tagVARIANT *)self);
         *(short *)self = 8;
         char * text;
