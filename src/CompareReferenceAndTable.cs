@@ -15,12 +15,12 @@ internal struct CompareReferenceAndTable
     [SpecialName]
     public static unsafe void CopyFrom(CompareReferenceAndTable* ish, CompareReferenceAndTable* ash)
     {
-        Module1.fcy(ish, ash);
+        Module1.CopyCompareReferenceAndTable(ish, ash);
     }
 
     [SpecialName]
     public static unsafe void Destroy(CompareReferenceAndTable* ish)
     {
-        Module1.fcv(ish);
+        Module1.DestroyCompareReferenceAndTable(ish);
     }
 }

@@ -14,12 +14,12 @@ internal struct FindAttributeByNameAndClassId
     [SpecialName]
     public static unsafe void CopyFrom(FindAttributeByNameAndClassId* ish, FindAttributeByNameAndClassId* ash)
     {
-        Module1.fcx(ish, ash);
+        Module1.CopyFindAttributeByNameAndClassId(ish, ash);
     }
 
     [SpecialName]
     public static unsafe void Destroy(FindAttributeByNameAndClassId* ish)
     {
-        Module1.fcu(ish);
+        Module1.DestroyFindAttributeByNameAndClassId(ish);
     }
 }

@@ -15,12 +15,12 @@ internal struct FindClassByName
     [SpecialName]
     public static unsafe void CopyFrom(FindClassByName* ish, FindClassByName* ash)
     {
-        Module1.fcw(ish, ash);
+        Module1.CopyFindClassByName(ish, ash);
     }
 
     [SpecialName]
     public static unsafe void Destroy(FindClassByName* ish)
     {
-        Module1.fct(ish);
+        Module1.DestroyFindClassByName(ish);
     }
 }

@@ -572,7 +572,7 @@ internal partial class Module1
         }
     }
    /// <summary>
-   /// Same construct-or-release pattern as ConstructAttributeNamesAt, using fdg.
+   /// Same construct-or-release pattern as ConstructAttributeNamesAt, using CopyPWAttributeReference.
    /// </summary>
    internal static unsafe void ConstructAttributeReferencesAt(std.LocaleSlot44* allocator, _PWAttributeReference_stc* _Ptr, _PWAttributeReference_stc* _Val)
     {
@@ -584,7 +584,7 @@ internal partial class Module1
         {
             if (_Ptr != null)
             {
-                fdg(_Ptr, _Val);
+                CopyPWAttributeReference(_Ptr, _Val);
             }
             constructed = true;
         }

@@ -511,7 +511,7 @@ internal partial class Module1
 
     internal static unsafe void ReleaseFolderId(wpsWOdm_FolderId_class * self)
     {
-        eyg((ATL.HandleValue4*)((nint)self + (nint)4));
+        DestroyHandleValue((ATL.HandleValue4*)((nint)self + (nint)4));
     }
     
     internal static unsafe void ReleaseUtilsHandle(Bentley.ProjectWise.Utils.UtilsHandleG* self)

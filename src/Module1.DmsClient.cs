@@ -9,7 +9,7 @@ using std;
 /// </summary>
 internal unsafe partial class Module1
 {
-    internal static bool cad;
+    internal static bool ProviderCreated;
 
     [DllImport("aaApi")]
     internal static extern char* aaApi_GetWinCultureCode();
@@ -41,99 +41,99 @@ internal unsafe partial class Module1
     /// <summary>
     /// True while the DMS client has an active user session.
     /// </summary>
-    internal static bool ekm()
+    internal static bool IsLoggedIn()
     {
         return aaApi_IsSessionActive() != 0;
     }
 
     // Copy and destroy helpers of the native structs: their bodies are native code.
     [MethodImpl(MethodImplOptions.Unmanaged, MethodCodeType = MethodCodeType.Native)]
-    internal static extern void eyf(HandleValue4* ish, HandleValue4* ash);
+    internal static extern void CopyHandleValue(HandleValue4* ish, HandleValue4* ash);
 
     [MethodImpl(MethodImplOptions.Unmanaged, MethodCodeType = MethodCodeType.Native)]
-    internal static extern void eyg(HandleValue4* ish);
+    internal static extern void DestroyHandleValue(HandleValue4* ish);
 
     [MethodImpl(MethodImplOptions.Unmanaged, MethodCodeType = MethodCodeType.Native)]
-    internal static extern void fcy(CompareReferenceAndTable* ish, CompareReferenceAndTable* ash);
+    internal static extern void CopyCompareReferenceAndTable(CompareReferenceAndTable* ish, CompareReferenceAndTable* ash);
 
     [MethodImpl(MethodImplOptions.Unmanaged, MethodCodeType = MethodCodeType.Native)]
-    internal static extern void fcv(CompareReferenceAndTable* ish);
+    internal static extern void DestroyCompareReferenceAndTable(CompareReferenceAndTable* ish);
 
     [MethodImpl(MethodImplOptions.Unmanaged, MethodCodeType = MethodCodeType.Native)]
-    internal static extern void fcx(FindAttributeByNameAndClassId* ish, FindAttributeByNameAndClassId* ash);
+    internal static extern void CopyFindAttributeByNameAndClassId(FindAttributeByNameAndClassId* ish, FindAttributeByNameAndClassId* ash);
 
     [MethodImpl(MethodImplOptions.Unmanaged, MethodCodeType = MethodCodeType.Native)]
-    internal static extern void fcu(FindAttributeByNameAndClassId* ish);
+    internal static extern void DestroyFindAttributeByNameAndClassId(FindAttributeByNameAndClassId* ish);
 
     [MethodImpl(MethodImplOptions.Unmanaged, MethodCodeType = MethodCodeType.Native)]
-    internal static extern void fcw(FindClassByName* ish, FindClassByName* ash);
+    internal static extern void CopyFindClassByName(FindClassByName* ish, FindClassByName* ash);
 
     [MethodImpl(MethodImplOptions.Unmanaged, MethodCodeType = MethodCodeType.Native)]
-    internal static extern void fct(FindClassByName* ish);
+    internal static extern void DestroyFindClassByName(FindClassByName* ish);
 
     [MethodImpl(MethodImplOptions.Unmanaged, MethodCodeType = MethodCodeType.Native)]
-    internal static extern void fbo(NativeCounter4* ish, NativeCounter4* ash);
+    internal static extern void CopyNativeCounter(NativeCounter4* ish, NativeCounter4* ash);
 
     [MethodImpl(MethodImplOptions.Unmanaged, MethodCodeType = MethodCodeType.Native)]
-    internal static extern void fbp(NativeCounter4* ish);
+    internal static extern void DestroyNativeCounter(NativeCounter4* ish);
 
     [MethodImpl(MethodImplOptions.Unmanaged, MethodCodeType = MethodCodeType.Native)]
-    internal static extern void fan(NativeHandle4* ish, NativeHandle4* ash);
+    internal static extern void CopyNativeHandle(NativeHandle4* ish, NativeHandle4* ash);
 
     [MethodImpl(MethodImplOptions.Unmanaged, MethodCodeType = MethodCodeType.Native)]
-    internal static extern void fbq(NativeHandle4* ish);
+    internal static extern void DestroyNativeHandle(NativeHandle4* ish);
 
     [MethodImpl(MethodImplOptions.Unmanaged, MethodCodeType = MethodCodeType.Native)]
-    internal static extern void fmn(ReferenceCache* ish, ReferenceCache* ash);
+    internal static extern void CopyReferenceCache(ReferenceCache* ish, ReferenceCache* ash);
 
     [MethodImpl(MethodImplOptions.Unmanaged, MethodCodeType = MethodCodeType.Native)]
-    internal static extern void fmt(ReferenceCache* ish);
+    internal static extern void DestroyReferenceCache(ReferenceCache* ish);
 
     [MethodImpl(MethodImplOptions.Unmanaged, MethodCodeType = MethodCodeType.Native)]
-    internal static extern void fdg(_PWAttributeReference_stc* ish, _PWAttributeReference_stc* ash);
+    internal static extern void CopyPWAttributeReference(_PWAttributeReference_stc* ish, _PWAttributeReference_stc* ash);
 
     [MethodImpl(MethodImplOptions.Unmanaged, MethodCodeType = MethodCodeType.Native)]
-    internal static extern void fdj(_PWAttributeReference_stc* ish);
+    internal static extern void DestroyPWAttributeReference(_PWAttributeReference_stc* ish);
 
     [MethodImpl(MethodImplOptions.Unmanaged, MethodCodeType = MethodCodeType.Native)]
-    internal static extern void fnj(_bstr_t* ish, _bstr_t* ash);
+    internal static extern void CopyBstrObject(_bstr_t* ish, _bstr_t* ash);
 
     [MethodImpl(MethodImplOptions.Unmanaged, MethodCodeType = MethodCodeType.Native)]
-    internal static extern void fnk(_bstr_t* ish);
+    internal static extern void DestroyBstrObject(_bstr_t* ish);
 
     [MethodImpl(MethodImplOptions.Unmanaged, MethodCodeType = MethodCodeType.Native)]
-    internal static extern void exz(LocaleBuffer28* ish, LocaleBuffer28* ash);
+    internal static extern void CopyLocaleBuffer(LocaleBuffer28* ish, LocaleBuffer28* ash);
 
     [MethodImpl(MethodImplOptions.Unmanaged, MethodCodeType = MethodCodeType.Native)]
-    internal static extern void eya(LocaleBuffer28* ish);
+    internal static extern void DestroyLocaleBuffer(LocaleBuffer28* ish);
 
     [MethodImpl(MethodImplOptions.Unmanaged, MethodCodeType = MethodCodeType.Native)]
-    internal static extern void eyk(LocaleSlot8* ish, LocaleSlot8* ash);
+    internal static extern void CopyLocaleSlot(LocaleSlot8* ish, LocaleSlot8* ash);
 
     [MethodImpl(MethodImplOptions.Unmanaged, MethodCodeType = MethodCodeType.Native)]
-    internal static extern void eyc(ScopedBuffer28* ish, ScopedBuffer28* ash);
+    internal static extern void CopyScopedBuffer(ScopedBuffer28* ish, ScopedBuffer28* ash);
 
     [MethodImpl(MethodImplOptions.Unmanaged, MethodCodeType = MethodCodeType.Native)]
-    internal static extern void eyd(ScopedBuffer28* ish);
+    internal static extern void DestroyScopedBuffer(ScopedBuffer28* ish);
 
     [MethodImpl(MethodImplOptions.Unmanaged, MethodCodeType = MethodCodeType.Native)]
-    internal static extern void det(StringBuffer16* ish, StringBuffer16* ash);
+    internal static extern void CopyStringBuffer(StringBuffer16* ish, StringBuffer16* ash);
 
     [MethodImpl(MethodImplOptions.Unmanaged, MethodCodeType = MethodCodeType.Native)]
-    internal static extern void exa(wpsAttributeReference_stc* t, wpsAttributeReference_stc* x);
+    internal static extern void CopyWpsAttributeReference(wpsAttributeReference_stc* t, wpsAttributeReference_stc* x);
 
     [MethodImpl(MethodImplOptions.Unmanaged, MethodCodeType = MethodCodeType.Native)]
-    internal static extern void ezq(wpsAttributeReference_stc* t);
+    internal static extern void DestroyWpsAttributeReference(wpsAttributeReference_stc* t);
 
     [MethodImpl(MethodImplOptions.Unmanaged, MethodCodeType = MethodCodeType.Native)]
-    internal static extern void eyy(wpsWOdm_Connection_class._EnumKey* ish, wpsWOdm_Connection_class._EnumKey* ash);
+    internal static extern void CopyEnumKey(wpsWOdm_Connection_class._EnumKey* ish, wpsWOdm_Connection_class._EnumKey* ash);
 
     [MethodImpl(MethodImplOptions.Unmanaged, MethodCodeType = MethodCodeType.Native)]
-    internal static extern void exy(wpsWOdm_Connection_class._EnumKey* ish);
+    internal static extern void DestroyEnumKey(wpsWOdm_Connection_class._EnumKey* ish);
 
     [MethodImpl(MethodImplOptions.Unmanaged, MethodCodeType = MethodCodeType.Native)]
-    internal static extern void eyp(wpsWOdm_Profile_class._DocData* ish, wpsWOdm_Profile_class._DocData* ash);
+    internal static extern void CopyDocData(wpsWOdm_Profile_class._DocData* ish, wpsWOdm_Profile_class._DocData* ash);
 
     [MethodImpl(MethodImplOptions.Unmanaged, MethodCodeType = MethodCodeType.Native)]
-    internal static extern void eyo(wpsWOdm_Profile_class._DocData* ish);
+    internal static extern void DestroyDocData(wpsWOdm_Profile_class._DocData* ish);
 }

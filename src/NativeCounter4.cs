@@ -14,12 +14,12 @@ internal struct NativeCounter4
     [SpecialName]
     public static unsafe void CopyFrom(NativeCounter4* ish, NativeCounter4* ash)
     {
-        Module1.fbo(ish, ash);
+        Module1.CopyNativeCounter(ish, ash);
     }
 
     [SpecialName]
     public static unsafe void Destroy(NativeCounter4* ish)
     {
-        Module1.fbp(ish);
+        Module1.DestroyNativeCounter(ish);
     }
 }

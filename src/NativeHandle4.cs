@@ -15,12 +15,12 @@ internal struct NativeHandle4
     [SpecialName]
     public static unsafe void CopyFrom(NativeHandle4* ish, NativeHandle4* ash)
     {
-        Module1.fan(ish, ash);
+        Module1.CopyNativeHandle(ish, ash);
     }
 
     [SpecialName]
     public static unsafe void Destroy(NativeHandle4* ish)
     {
-        Module1.fbq(ish);
+        Module1.DestroyNativeHandle(ish);
     }
 }

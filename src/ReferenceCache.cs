@@ -15,12 +15,12 @@ internal struct ReferenceCache
     [SpecialName]
     public static unsafe void CopyFrom(ReferenceCache* ish, ReferenceCache* ash)
     {
-        Module1.fmn(ish, ash);
+        Module1.CopyReferenceCache(ish, ash);
     }
 
     [SpecialName]
     public static unsafe void Destroy(ReferenceCache* ish)
     {
-        Module1.fmt(ish);
+        Module1.DestroyReferenceCache(ish);
     }
 }

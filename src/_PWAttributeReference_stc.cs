@@ -14,12 +14,12 @@ internal struct _PWAttributeReference_stc
     [SpecialName]
     public static unsafe void CopyFrom(_PWAttributeReference_stc* ish, _PWAttributeReference_stc* ash)
     {
-        Module1.fdg(ish, ash);
+        Module1.CopyPWAttributeReference(ish, ash);
     }
 
     [SpecialName]
     public static unsafe void Destroy(_PWAttributeReference_stc* ish)
     {
-        Module1.fdj(ish);
+        Module1.DestroyPWAttributeReference(ish);
     }
 }

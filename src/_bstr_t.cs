@@ -14,12 +14,12 @@ internal struct _bstr_t
     [SpecialName]
     public static unsafe void CopyFrom(_bstr_t* ish, _bstr_t* ash)
     {
-        Module1.fnj(ish, ash);
+        Module1.CopyBstrObject(ish, ash);
     }
 
     [SpecialName]
     public static unsafe void Destroy(_bstr_t* ish)
     {
-        Module1.fnk(ish);
+        Module1.DestroyBstrObject(ish);
     }
 }

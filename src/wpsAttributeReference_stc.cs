@@ -11,12 +11,12 @@ internal struct wpsAttributeReference_stc
 	[SpecialName]
 	public static unsafe void CopyConstruct(wpsAttributeReference_stc* t, wpsAttributeReference_stc* x)
 	{
-		Module1.exa(t, x);
+		Module1.CopyWpsAttributeReference(t, x);
 	}
 
 	[SpecialName]
 	public static unsafe void Destruct(wpsAttributeReference_stc* t)
 	{
-		Module1.ezq(t);
+		Module1.DestroyWpsAttributeReference(t);
 	}
 }

@@ -24,13 +24,13 @@ internal struct wpsWOdm_Connection_class
         [SpecialName]
         public static unsafe void CopyFrom(_EnumKey* ish, _EnumKey* ash)
         {
-            Module1.eyy(ish, ash);
+            Module1.CopyEnumKey(ish, ash);
         }
 
         [SpecialName]
         public static unsafe void Destroy(_EnumKey* ish)
         {
-            Module1.exy(ish);
+            Module1.DestroyEnumKey(ish);
         }
     }
 }

@@ -23,13 +23,13 @@ internal struct wpsWOdm_Profile_class
         [SpecialName]
         public static unsafe void CopyFrom(_DocData* ish, _DocData* ash)
         {
-            Module1.eyp(ish, ash);
+            Module1.CopyDocData(ish, ash);
         }
 
         [SpecialName]
         public static unsafe void Destroy(_DocData* ish)
         {
-            Module1.eyo(ish);
+            Module1.DestroyDocData(ish);
         }
     }
 }

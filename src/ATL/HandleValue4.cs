@@ -16,13 +16,13 @@ namespace ATL
         [SpecialName]
         public static unsafe void CopyFrom(HandleValue4* ish, HandleValue4* ash)
         {
-            Module1.eyf(ish, ash);
+            Module1.CopyHandleValue(ish, ash);
         }
 
         [SpecialName]
         public static unsafe void Destroy(HandleValue4* ish)
         {
-            Module1.eyg(ish);
+            Module1.DestroyHandleValue(ish);
         }
     }
 }

@@ -29,7 +29,7 @@ namespace PwIntegrationProvider
 			unsafe {
 				m_pApp = null;
             }
-            Module1.cad = true;
+            Module1.ProviderCreated = true;
             // Each new instance replaces the static reference, so the last-constructed provider
             // wins.
             m_lastInitialiseProvider = this;
@@ -217,7 +217,7 @@ namespace PwIntegrationProvider
 			[return: MarshalAs(UnmanagedType.U1)]
 			get
 			{
-				return Module1.ekm();
+				return Module1.IsLoggedIn();
 			}
 		}
 

@@ -17,13 +17,13 @@ namespace std
         [SpecialName]
         public static unsafe void CopyFrom(LocaleBuffer28* ish, LocaleBuffer28* ash)
         {
-            Module1.exz(ish, ash);
+            Module1.CopyLocaleBuffer(ish, ash);
         }
 
         [SpecialName]
         public static unsafe void Destroy(LocaleBuffer28* ish)
         {
-            Module1.eya(ish);
+            Module1.DestroyLocaleBuffer(ish);
         }
     }
 }

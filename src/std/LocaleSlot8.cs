@@ -9,12 +9,12 @@ namespace std
     internal struct LocaleSlot8
     {
         /// <summary>
-        /// Copying is handed to Module1.eyk; the other slot types copy nothing.
+        /// Copying is handed to Module1.CopyLocaleSlot; the other slot types copy nothing.
         /// </summary>
         [SpecialName]
         public static unsafe void CopyFrom(LocaleSlot8* ish, LocaleSlot8* ash)
         {
-            Module1.eyk(ish, ash);
+            Module1.CopyLocaleSlot(ish, ash);
         }
     }
 }

@@ -16,13 +16,13 @@ namespace std
         [SpecialName]
         public static unsafe void CopyFrom(ScopedBuffer28* ish, ScopedBuffer28* ash)
         {
-            Module1.eyc(ish, ash);
+            Module1.CopyScopedBuffer(ish, ash);
         }
 
         [SpecialName]
         public static unsafe void Destroy(ScopedBuffer28* ish)
         {
-            Module1.eyd(ish);
+            Module1.DestroyScopedBuffer(ish);
         }
     }
 }

@@ -16,7 +16,7 @@ namespace std
         [SpecialName]
         public static unsafe void CopyFrom(StringBuffer16* ish, StringBuffer16* ash)
         {
-            Module1.det(ish, ash);
+            Module1.CopyStringBuffer(ish, ash);
         }
     }
 }
