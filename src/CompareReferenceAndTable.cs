@@ -13,14 +13,14 @@ internal struct CompareReferenceAndTable
     /// The 132-byte compare object is copied and destroyed by native helpers.
     /// </summary>
     [SpecialName]
-    public static unsafe void CopyFrom(CompareReferenceAndTable* ish, CompareReferenceAndTable* ash)
+    public static unsafe void CopyFrom(CompareReferenceAndTable* self, CompareReferenceAndTable* source)
     {
-        Module1.CopyCompareReferenceAndTable(ish, ash);
+        Module1.CopyCompareReferenceAndTable(self, source);
     }
 
     [SpecialName]
-    public static unsafe void Destroy(CompareReferenceAndTable* ish)
+    public static unsafe void Destroy(CompareReferenceAndTable* self)
     {
-        Module1.DestroyCompareReferenceAndTable(ish);
+        Module1.DestroyCompareReferenceAndTable(self);
     }
 }

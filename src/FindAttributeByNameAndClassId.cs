@@ -12,14 +12,14 @@ internal struct FindAttributeByNameAndClassId
     /// The 32-byte search object is copied and destroyed by native helpers.
     /// </summary>
     [SpecialName]
-    public static unsafe void CopyFrom(FindAttributeByNameAndClassId* ish, FindAttributeByNameAndClassId* ash)
+    public static unsafe void CopyFrom(FindAttributeByNameAndClassId* self, FindAttributeByNameAndClassId* source)
     {
-        Module1.CopyFindAttributeByNameAndClassId(ish, ash);
+        Module1.CopyFindAttributeByNameAndClassId(self, source);
     }
 
     [SpecialName]
-    public static unsafe void Destroy(FindAttributeByNameAndClassId* ish)
+    public static unsafe void Destroy(FindAttributeByNameAndClassId* self)
     {
-        Module1.DestroyFindAttributeByNameAndClassId(ish);
+        Module1.DestroyFindAttributeByNameAndClassId(self);
     }
 }

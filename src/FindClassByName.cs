@@ -13,14 +13,14 @@ internal struct FindClassByName
     /// The 28-byte search object is copied and freed by native helpers.
     /// </summary>
     [SpecialName]
-    public static unsafe void CopyFrom(FindClassByName* ish, FindClassByName* ash)
+    public static unsafe void CopyFrom(FindClassByName* self, FindClassByName* source)
     {
-        Module1.CopyFindClassByName(ish, ash);
+        Module1.CopyFindClassByName(self, source);
     }
 
     [SpecialName]
-    public static unsafe void Destroy(FindClassByName* ish)
+    public static unsafe void Destroy(FindClassByName* self)
     {
-        Module1.DestroyFindClassByName(ish);
+        Module1.DestroyFindClassByName(self);
     }
 }

@@ -48,92 +48,92 @@ internal unsafe partial class Module1
 
     // Copy and destroy helpers of the native structs: their bodies are native code.
     [MethodImpl(MethodImplOptions.Unmanaged, MethodCodeType = MethodCodeType.Native)]
-    internal static extern void CopyHandleValue(HandleValue4* ish, HandleValue4* ash);
+    internal static extern void CopyHandleValue(HandleValue4* self, HandleValue4* source);
 
     [MethodImpl(MethodImplOptions.Unmanaged, MethodCodeType = MethodCodeType.Native)]
-    internal static extern void DestroyHandleValue(HandleValue4* ish);
+    internal static extern void DestroyHandleValue(HandleValue4* self);
 
     [MethodImpl(MethodImplOptions.Unmanaged, MethodCodeType = MethodCodeType.Native)]
-    internal static extern void CopyCompareReferenceAndTable(CompareReferenceAndTable* ish, CompareReferenceAndTable* ash);
+    internal static extern void CopyCompareReferenceAndTable(CompareReferenceAndTable* self, CompareReferenceAndTable* source);
 
     [MethodImpl(MethodImplOptions.Unmanaged, MethodCodeType = MethodCodeType.Native)]
-    internal static extern void DestroyCompareReferenceAndTable(CompareReferenceAndTable* ish);
+    internal static extern void DestroyCompareReferenceAndTable(CompareReferenceAndTable* self);
 
     [MethodImpl(MethodImplOptions.Unmanaged, MethodCodeType = MethodCodeType.Native)]
-    internal static extern void CopyFindAttributeByNameAndClassId(FindAttributeByNameAndClassId* ish, FindAttributeByNameAndClassId* ash);
+    internal static extern void CopyFindAttributeByNameAndClassId(FindAttributeByNameAndClassId* self, FindAttributeByNameAndClassId* source);
 
     [MethodImpl(MethodImplOptions.Unmanaged, MethodCodeType = MethodCodeType.Native)]
-    internal static extern void DestroyFindAttributeByNameAndClassId(FindAttributeByNameAndClassId* ish);
+    internal static extern void DestroyFindAttributeByNameAndClassId(FindAttributeByNameAndClassId* self);
 
     [MethodImpl(MethodImplOptions.Unmanaged, MethodCodeType = MethodCodeType.Native)]
-    internal static extern void CopyFindClassByName(FindClassByName* ish, FindClassByName* ash);
+    internal static extern void CopyFindClassByName(FindClassByName* self, FindClassByName* source);
 
     [MethodImpl(MethodImplOptions.Unmanaged, MethodCodeType = MethodCodeType.Native)]
-    internal static extern void DestroyFindClassByName(FindClassByName* ish);
+    internal static extern void DestroyFindClassByName(FindClassByName* self);
 
     [MethodImpl(MethodImplOptions.Unmanaged, MethodCodeType = MethodCodeType.Native)]
-    internal static extern void CopyNativeCounter(NativeCounter4* ish, NativeCounter4* ash);
+    internal static extern void CopyNativeCounter(NativeCounter4* self, NativeCounter4* source);
 
     [MethodImpl(MethodImplOptions.Unmanaged, MethodCodeType = MethodCodeType.Native)]
-    internal static extern void DestroyNativeCounter(NativeCounter4* ish);
+    internal static extern void DestroyNativeCounter(NativeCounter4* self);
 
     [MethodImpl(MethodImplOptions.Unmanaged, MethodCodeType = MethodCodeType.Native)]
-    internal static extern void CopyNativeHandle(NativeHandle4* ish, NativeHandle4* ash);
+    internal static extern void CopyNativeHandle(NativeHandle4* self, NativeHandle4* source);
 
     [MethodImpl(MethodImplOptions.Unmanaged, MethodCodeType = MethodCodeType.Native)]
-    internal static extern void DestroyNativeHandle(NativeHandle4* ish);
+    internal static extern void DestroyNativeHandle(NativeHandle4* self);
 
     [MethodImpl(MethodImplOptions.Unmanaged, MethodCodeType = MethodCodeType.Native)]
-    internal static extern void CopyReferenceCache(ReferenceCache* ish, ReferenceCache* ash);
+    internal static extern void CopyReferenceCache(ReferenceCache* self, ReferenceCache* source);
 
     [MethodImpl(MethodImplOptions.Unmanaged, MethodCodeType = MethodCodeType.Native)]
-    internal static extern void DestroyReferenceCache(ReferenceCache* ish);
+    internal static extern void DestroyReferenceCache(ReferenceCache* self);
 
     [MethodImpl(MethodImplOptions.Unmanaged, MethodCodeType = MethodCodeType.Native)]
-    internal static extern void CopyPWAttributeReference(_PWAttributeReference_stc* ish, _PWAttributeReference_stc* ash);
+    internal static extern void CopyPWAttributeReference(_PWAttributeReference_stc* self, _PWAttributeReference_stc* source);
 
     [MethodImpl(MethodImplOptions.Unmanaged, MethodCodeType = MethodCodeType.Native)]
-    internal static extern void DestroyPWAttributeReference(_PWAttributeReference_stc* ish);
+    internal static extern void DestroyPWAttributeReference(_PWAttributeReference_stc* self);
 
     [MethodImpl(MethodImplOptions.Unmanaged, MethodCodeType = MethodCodeType.Native)]
-    internal static extern void CopyBstrObject(_bstr_t* ish, _bstr_t* ash);
+    internal static extern void CopyBstrObject(_bstr_t* self, _bstr_t* source);
 
     [MethodImpl(MethodImplOptions.Unmanaged, MethodCodeType = MethodCodeType.Native)]
-    internal static extern void DestroyBstrObject(_bstr_t* ish);
+    internal static extern void DestroyBstrObject(_bstr_t* self);
 
     [MethodImpl(MethodImplOptions.Unmanaged, MethodCodeType = MethodCodeType.Native)]
-    internal static extern void CopyLocaleBuffer(LocaleBuffer28* ish, LocaleBuffer28* ash);
+    internal static extern void CopyLocaleBuffer(LocaleBuffer28* self, LocaleBuffer28* source);
 
     [MethodImpl(MethodImplOptions.Unmanaged, MethodCodeType = MethodCodeType.Native)]
-    internal static extern void DestroyLocaleBuffer(LocaleBuffer28* ish);
+    internal static extern void DestroyLocaleBuffer(LocaleBuffer28* self);
 
     [MethodImpl(MethodImplOptions.Unmanaged, MethodCodeType = MethodCodeType.Native)]
-    internal static extern void CopyLocaleSlot(LocaleSlot8* ish, LocaleSlot8* ash);
+    internal static extern void CopyLocaleSlot(LocaleSlot8* self, LocaleSlot8* source);
 
     [MethodImpl(MethodImplOptions.Unmanaged, MethodCodeType = MethodCodeType.Native)]
-    internal static extern void CopyScopedBuffer(ScopedBuffer28* ish, ScopedBuffer28* ash);
+    internal static extern void CopyScopedBuffer(ScopedBuffer28* self, ScopedBuffer28* source);
 
     [MethodImpl(MethodImplOptions.Unmanaged, MethodCodeType = MethodCodeType.Native)]
-    internal static extern void DestroyScopedBuffer(ScopedBuffer28* ish);
+    internal static extern void DestroyScopedBuffer(ScopedBuffer28* self);
 
     [MethodImpl(MethodImplOptions.Unmanaged, MethodCodeType = MethodCodeType.Native)]
-    internal static extern void CopyStringBuffer(StringBuffer16* ish, StringBuffer16* ash);
+    internal static extern void CopyStringBuffer(StringBuffer16* self, StringBuffer16* source);
 
     [MethodImpl(MethodImplOptions.Unmanaged, MethodCodeType = MethodCodeType.Native)]
-    internal static extern void CopyWpsAttributeReference(wpsAttributeReference_stc* t, wpsAttributeReference_stc* x);
+    internal static extern void CopyWpsAttributeReference(wpsAttributeReference_stc* self, wpsAttributeReference_stc* source);
 
     [MethodImpl(MethodImplOptions.Unmanaged, MethodCodeType = MethodCodeType.Native)]
-    internal static extern void DestroyWpsAttributeReference(wpsAttributeReference_stc* t);
+    internal static extern void DestroyWpsAttributeReference(wpsAttributeReference_stc* self);
 
     [MethodImpl(MethodImplOptions.Unmanaged, MethodCodeType = MethodCodeType.Native)]
-    internal static extern void CopyEnumKey(wpsWOdm_Connection_class._EnumKey* ish, wpsWOdm_Connection_class._EnumKey* ash);
+    internal static extern void CopyEnumKey(wpsWOdm_Connection_class._EnumKey* self, wpsWOdm_Connection_class._EnumKey* source);
 
     [MethodImpl(MethodImplOptions.Unmanaged, MethodCodeType = MethodCodeType.Native)]
-    internal static extern void DestroyEnumKey(wpsWOdm_Connection_class._EnumKey* ish);
+    internal static extern void DestroyEnumKey(wpsWOdm_Connection_class._EnumKey* self);
 
     [MethodImpl(MethodImplOptions.Unmanaged, MethodCodeType = MethodCodeType.Native)]
-    internal static extern void CopyDocData(wpsWOdm_Profile_class._DocData* ish, wpsWOdm_Profile_class._DocData* ash);
+    internal static extern void CopyDocData(wpsWOdm_Profile_class._DocData* self, wpsWOdm_Profile_class._DocData* source);
 
     [MethodImpl(MethodImplOptions.Unmanaged, MethodCodeType = MethodCodeType.Native)]
-    internal static extern void DestroyDocData(wpsWOdm_Profile_class._DocData* ish);
+    internal static extern void DestroyDocData(wpsWOdm_Profile_class._DocData* self);
 }

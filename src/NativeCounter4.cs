@@ -12,14 +12,14 @@ internal struct NativeCounter4
     /// The four-byte counter is copied and released by native helpers.
     /// </summary>
     [SpecialName]
-    public static unsafe void CopyFrom(NativeCounter4* ish, NativeCounter4* ash)
+    public static unsafe void CopyFrom(NativeCounter4* self, NativeCounter4* source)
     {
-        Module1.CopyNativeCounter(ish, ash);
+        Module1.CopyNativeCounter(self, source);
     }
 
     [SpecialName]
-    public static unsafe void Destroy(NativeCounter4* ish)
+    public static unsafe void Destroy(NativeCounter4* self)
     {
-        Module1.DestroyNativeCounter(ish);
+        Module1.DestroyNativeCounter(self);
     }
 }

@@ -13,14 +13,14 @@ internal struct NativeHandle4
     /// The four-byte handle is copied and released by native helpers.
     /// </summary>
     [SpecialName]
-    public static unsafe void CopyFrom(NativeHandle4* ish, NativeHandle4* ash)
+    public static unsafe void CopyFrom(NativeHandle4* self, NativeHandle4* source)
     {
-        Module1.CopyNativeHandle(ish, ash);
+        Module1.CopyNativeHandle(self, source);
     }
 
     [SpecialName]
-    public static unsafe void Destroy(NativeHandle4* ish)
+    public static unsafe void Destroy(NativeHandle4* self)
     {
-        Module1.DestroyNativeHandle(ish);
+        Module1.DestroyNativeHandle(self);
     }
 }

@@ -13,14 +13,14 @@ internal struct ReferenceCache
     /// The 36-byte cache is copied and destroyed by native helpers.
     /// </summary>
     [SpecialName]
-    public static unsafe void CopyFrom(ReferenceCache* ish, ReferenceCache* ash)
+    public static unsafe void CopyFrom(ReferenceCache* self, ReferenceCache* source)
     {
-        Module1.CopyReferenceCache(ish, ash);
+        Module1.CopyReferenceCache(self, source);
     }
 
     [SpecialName]
-    public static unsafe void Destroy(ReferenceCache* ish)
+    public static unsafe void Destroy(ReferenceCache* self)
     {
-        Module1.DestroyReferenceCache(ish);
+        Module1.DestroyReferenceCache(self);
     }
 }

@@ -12,14 +12,14 @@ internal struct _PWAttributeReference_stc
     /// The 132-byte record is copied and freed by native helpers.
     /// </summary>
     [SpecialName]
-    public static unsafe void CopyFrom(_PWAttributeReference_stc* ish, _PWAttributeReference_stc* ash)
+    public static unsafe void CopyFrom(_PWAttributeReference_stc* self, _PWAttributeReference_stc* source)
     {
-        Module1.CopyPWAttributeReference(ish, ash);
+        Module1.CopyPWAttributeReference(self, source);
     }
 
     [SpecialName]
-    public static unsafe void Destroy(_PWAttributeReference_stc* ish)
+    public static unsafe void Destroy(_PWAttributeReference_stc* self)
     {
-        Module1.DestroyPWAttributeReference(ish);
+        Module1.DestroyPWAttributeReference(self);
     }
 }

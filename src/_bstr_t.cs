@@ -12,14 +12,14 @@ internal struct _bstr_t
     /// Copy and destroy run native code so the string's ownership is handled there.
     /// </summary>
     [SpecialName]
-    public static unsafe void CopyFrom(_bstr_t* ish, _bstr_t* ash)
+    public static unsafe void CopyFrom(_bstr_t* self, _bstr_t* source)
     {
-        Module1.CopyBstrObject(ish, ash);
+        Module1.CopyBstrObject(self, source);
     }
 
     [SpecialName]
-    public static unsafe void Destroy(_bstr_t* ish)
+    public static unsafe void Destroy(_bstr_t* self)
     {
-        Module1.DestroyBstrObject(ish);
+        Module1.DestroyBstrObject(self);
     }
 }

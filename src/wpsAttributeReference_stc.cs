@@ -9,14 +9,14 @@ using Microsoft.VisualC;
 internal struct wpsAttributeReference_stc
 {
 	[SpecialName]
-	public static unsafe void CopyConstruct(wpsAttributeReference_stc* t, wpsAttributeReference_stc* x)
+	public static unsafe void CopyConstruct(wpsAttributeReference_stc* self, wpsAttributeReference_stc* source)
 	{
-		Module1.CopyWpsAttributeReference(t, x);
+		Module1.CopyWpsAttributeReference(self, source);
 	}
 
 	[SpecialName]
-	public static unsafe void Destruct(wpsAttributeReference_stc* t)
+	public static unsafe void Destruct(wpsAttributeReference_stc* self)
 	{
-		Module1.DestroyWpsAttributeReference(t);
+		Module1.DestroyWpsAttributeReference(self);
 	}
 }

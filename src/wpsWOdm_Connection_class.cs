@@ -22,15 +22,15 @@ internal struct wpsWOdm_Connection_class
         /// native-owned.
         /// </summary>
         [SpecialName]
-        public static unsafe void CopyFrom(_EnumKey* ish, _EnumKey* ash)
+        public static unsafe void CopyFrom(_EnumKey* self, _EnumKey* source)
         {
-            Module1.CopyEnumKey(ish, ash);
+            Module1.CopyEnumKey(self, source);
         }
 
         [SpecialName]
-        public static unsafe void Destroy(_EnumKey* ish)
+        public static unsafe void Destroy(_EnumKey* self)
         {
-            Module1.DestroyEnumKey(ish);
+            Module1.DestroyEnumKey(self);
         }
     }
 }

@@ -21,15 +21,15 @@ internal struct wpsWOdm_Profile_class
         /// Copy and destroy of the four-byte doc data are done by native helpers.
         /// </summary>
         [SpecialName]
-        public static unsafe void CopyFrom(_DocData* ish, _DocData* ash)
+        public static unsafe void CopyFrom(_DocData* self, _DocData* source)
         {
-            Module1.CopyDocData(ish, ash);
+            Module1.CopyDocData(self, source);
         }
 
         [SpecialName]
-        public static unsafe void Destroy(_DocData* ish)
+        public static unsafe void Destroy(_DocData* self)
         {
-            Module1.DestroyDocData(ish);
+            Module1.DestroyDocData(self);
         }
     }
 }

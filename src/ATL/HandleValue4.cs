@@ -14,15 +14,15 @@ namespace ATL
         /// This four-byte value is copied and released only through native helpers.
         /// </summary>
         [SpecialName]
-        public static unsafe void CopyFrom(HandleValue4* ish, HandleValue4* ash)
+        public static unsafe void CopyFrom(HandleValue4* self, HandleValue4* source)
         {
-            Module1.CopyHandleValue(ish, ash);
+            Module1.CopyHandleValue(self, source);
         }
 
         [SpecialName]
-        public static unsafe void Destroy(HandleValue4* ish)
+        public static unsafe void Destroy(HandleValue4* self)
         {
-            Module1.DestroyHandleValue(ish);
+            Module1.DestroyHandleValue(self);
         }
     }
 }

@@ -15,15 +15,15 @@ namespace std
         /// Copying and destroying the 28-byte buffer run native helpers.
         /// </summary>
         [SpecialName]
-        public static unsafe void CopyFrom(LocaleBuffer28* ish, LocaleBuffer28* ash)
+        public static unsafe void CopyFrom(LocaleBuffer28* self, LocaleBuffer28* source)
         {
-            Module1.CopyLocaleBuffer(ish, ash);
+            Module1.CopyLocaleBuffer(self, source);
         }
 
         [SpecialName]
-        public static unsafe void Destroy(LocaleBuffer28* ish)
+        public static unsafe void Destroy(LocaleBuffer28* self)
         {
-            Module1.DestroyLocaleBuffer(ish);
+            Module1.DestroyLocaleBuffer(self);
         }
     }
 }

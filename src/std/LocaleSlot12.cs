@@ -12,7 +12,7 @@ namespace std
         /// Copying does nothing for this slot type.
         /// </summary>
         [SpecialName]
-        public static unsafe void CopyFrom(LocaleSlot12* ish, LocaleSlot12* ash)
+        public static unsafe void CopyFrom(LocaleSlot12* self, LocaleSlot12* source)
         {
         }
     }

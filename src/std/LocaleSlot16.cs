@@ -12,7 +12,7 @@ namespace std
         /// Copying does nothing for this slot type.
         /// </summary>
         [SpecialName]
-        public static unsafe void CopyFrom(LocaleSlot16* ish, LocaleSlot16* ash)
+        public static unsafe void CopyFrom(LocaleSlot16* self, LocaleSlot16* source)
         {
         }
     }

@@ -12,7 +12,7 @@ namespace std
         /// Copying does nothing for this slot type.
         /// </summary>
         [SpecialName]
-        public static unsafe void CopyFrom(LocaleSlot20* ish, LocaleSlot20* ash)
+        public static unsafe void CopyFrom(LocaleSlot20* self, LocaleSlot20* source)
         {
         }
     }

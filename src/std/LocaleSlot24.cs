@@ -12,7 +12,7 @@ namespace std
         /// Copying does nothing for this slot type.
         /// </summary>
         [SpecialName]
-        public static unsafe void CopyFrom(LocaleSlot24* ish, LocaleSlot24* ash)
+        public static unsafe void CopyFrom(LocaleSlot24* self, LocaleSlot24* source)
         {
         }
     }

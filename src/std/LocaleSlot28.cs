@@ -12,7 +12,7 @@ namespace std
         /// Copying does nothing for this slot type.
         /// </summary>
         [SpecialName]
-        public static unsafe void CopyFrom(LocaleSlot28* ish, LocaleSlot28* ash)
+        public static unsafe void CopyFrom(LocaleSlot28* self, LocaleSlot28* source)
         {
         }
     }

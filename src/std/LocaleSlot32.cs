@@ -12,7 +12,7 @@ namespace std
         /// Copying does nothing for this slot type.
         /// </summary>
         [SpecialName]
-        public static unsafe void CopyFrom(LocaleSlot32* ish, LocaleSlot32* ash)
+        public static unsafe void CopyFrom(LocaleSlot32* self, LocaleSlot32* source)
         {
         }
     }

@@ -12,7 +12,7 @@ namespace std
         /// Copying does nothing for this slot type.
         /// </summary>
         [SpecialName]
-        public static unsafe void CopyFrom(LocaleSlot36* ish, LocaleSlot36* ash)
+        public static unsafe void CopyFrom(LocaleSlot36* self, LocaleSlot36* source)
         {
         }
     }

@@ -12,7 +12,7 @@ namespace std
         /// Copying does nothing for this slot type.
         /// </summary>
         [SpecialName]
-        public static unsafe void CopyFrom(LocaleSlot40* ish, LocaleSlot40* ash)
+        public static unsafe void CopyFrom(LocaleSlot40* self, LocaleSlot40* source)
         {
         }
     }

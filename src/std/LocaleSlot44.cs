@@ -12,7 +12,7 @@ namespace std
         /// Copying does nothing for this slot type.
         /// </summary>
         [SpecialName]
-        public static unsafe void CopyFrom(LocaleSlot44* ish, LocaleSlot44* ash)
+        public static unsafe void CopyFrom(LocaleSlot44* self, LocaleSlot44* source)
         {
         }
     }

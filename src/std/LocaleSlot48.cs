@@ -12,7 +12,7 @@ namespace std
         /// Copying does nothing for this slot type.
         /// </summary>
         [SpecialName]
-        public static unsafe void CopyFrom(LocaleSlot48* ish, LocaleSlot48* ash)
+        public static unsafe void CopyFrom(LocaleSlot48* self, LocaleSlot48* source)
         {
         }
     }

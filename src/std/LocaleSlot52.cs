@@ -12,7 +12,7 @@ namespace std
         /// Copying does nothing for this slot type.
         /// </summary>
         [SpecialName]
-        public static unsafe void CopyFrom(LocaleSlot52* ish, LocaleSlot52* ash)
+        public static unsafe void CopyFrom(LocaleSlot52* self, LocaleSlot52* source)
         {
         }
     }

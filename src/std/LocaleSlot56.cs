@@ -12,7 +12,7 @@ namespace std
         /// Copying does nothing for this slot type.
         /// </summary>
         [SpecialName]
-        public static unsafe void CopyFrom(LocaleSlot56* ish, LocaleSlot56* ash)
+        public static unsafe void CopyFrom(LocaleSlot56* self, LocaleSlot56* source)
         {
         }
     }

@@ -13,7 +13,7 @@ namespace std
         /// Copying does nothing for this slot type.
         /// </summary>
         [SpecialName]
-        public static unsafe void CopyFrom(LocaleSlot60* ish, LocaleSlot60* ash)
+        public static unsafe void CopyFrom(LocaleSlot60* self, LocaleSlot60* source)
         {
         }
     }

@@ -13,7 +13,7 @@ namespace std
         /// Copying does nothing for this slot type.
         /// </summary>
         [SpecialName]
-        public static unsafe void CopyFrom(LocaleSlot64* ish, LocaleSlot64* ash)
+        public static unsafe void CopyFrom(LocaleSlot64* self, LocaleSlot64* source)
         {
         }
     }

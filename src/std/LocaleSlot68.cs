@@ -12,7 +12,7 @@ namespace std
         /// Copying does nothing for this slot type.
         /// </summary>
         [SpecialName]
-        public static unsafe void CopyFrom(LocaleSlot68* ish, LocaleSlot68* ash)
+        public static unsafe void CopyFrom(LocaleSlot68* self, LocaleSlot68* source)
         {
         }
     }

@@ -12,7 +12,7 @@ namespace std
         /// Copying does nothing for this slot type.
         /// </summary>
         [SpecialName]
-        public static unsafe void CopyFrom(LocaleSlot72* ish, LocaleSlot72* ash)
+        public static unsafe void CopyFrom(LocaleSlot72* self, LocaleSlot72* source)
         {
         }
     }

@@ -13,7 +13,7 @@ namespace std
         /// Copying does nothing for this slot type.
         /// </summary>
         [SpecialName]
-        public static unsafe void CopyFrom(LocaleSlot76* ish, LocaleSlot76* ash)
+        public static unsafe void CopyFrom(LocaleSlot76* self, LocaleSlot76* source)
         {
         }
     }

@@ -12,9 +12,9 @@ namespace std
         /// Copying is handed to Module1.CopyLocaleSlot; the other slot types copy nothing.
         /// </summary>
         [SpecialName]
-        public static unsafe void CopyFrom(LocaleSlot8* ish, LocaleSlot8* ash)
+        public static unsafe void CopyFrom(LocaleSlot8* self, LocaleSlot8* source)
         {
-            Module1.CopyLocaleSlot(ish, ash);
+            Module1.CopyLocaleSlot(self, source);
         }
     }
 }

@@ -13,7 +13,7 @@ namespace std
         /// Copying does nothing for this slot type.
         /// </summary>
         [SpecialName]
-        public static unsafe void CopyFrom(LocaleSlot80* ish, LocaleSlot80* ash)
+        public static unsafe void CopyFrom(LocaleSlot80* self, LocaleSlot80* source)
         {
         }
     }

@@ -12,7 +12,7 @@ namespace std
         /// Copying does nothing for this slot type.
         /// </summary>
         [SpecialName]
-        public static unsafe void CopyFrom(LocaleSlot84* ish, LocaleSlot84* ash)
+        public static unsafe void CopyFrom(LocaleSlot84* self, LocaleSlot84* source)
         {
         }
     }

@@ -12,7 +12,7 @@ namespace std
         /// Copying does nothing for this slot type.
         /// </summary>
         [SpecialName]
-        public static unsafe void CopyFrom(LocaleSlot88* ish, LocaleSlot88* ash)
+        public static unsafe void CopyFrom(LocaleSlot88* self, LocaleSlot88* source)
         {
         }
     }

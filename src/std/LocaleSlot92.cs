@@ -12,7 +12,7 @@ namespace std
         /// Copying does nothing for this slot type.
         /// </summary>
         [SpecialName]
-        public static unsafe void CopyFrom(LocaleSlot92* ish, LocaleSlot92* ash)
+        public static unsafe void CopyFrom(LocaleSlot92* self, LocaleSlot92* source)
         {
         }
     }

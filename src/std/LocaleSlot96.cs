@@ -12,7 +12,7 @@ namespace std
         /// Copying does nothing for this slot type.
         /// </summary>
         [SpecialName]
-        public static unsafe void CopyFrom(LocaleSlot96* ish, LocaleSlot96* ash)
+        public static unsafe void CopyFrom(LocaleSlot96* self, LocaleSlot96* source)
         {
         }
     }

@@ -14,15 +14,15 @@ namespace std
         /// Copy and destroy of this 28-byte buffer go through native helpers.
         /// </summary>
         [SpecialName]
-        public static unsafe void CopyFrom(ScopedBuffer28* ish, ScopedBuffer28* ash)
+        public static unsafe void CopyFrom(ScopedBuffer28* self, ScopedBuffer28* source)
         {
-            Module1.CopyScopedBuffer(ish, ash);
+            Module1.CopyScopedBuffer(self, source);
         }
 
         [SpecialName]
-        public static unsafe void Destroy(ScopedBuffer28* ish)
+        public static unsafe void Destroy(ScopedBuffer28* self)
         {
-            Module1.DestroyScopedBuffer(ish);
+            Module1.DestroyScopedBuffer(self);
         }
     }
 }

@@ -14,9 +14,9 @@ namespace std
         /// Copying the 16-byte buffer runs a native helper; there is no Destroy here.
         /// </summary>
         [SpecialName]
-        public static unsafe void CopyFrom(StringBuffer16* ish, StringBuffer16* ash)
+        public static unsafe void CopyFrom(StringBuffer16* self, StringBuffer16* source)
         {
-            Module1.CopyStringBuffer(ish, ash);
+            Module1.CopyStringBuffer(self, source);
         }
     }
 }
