@@ -12,7 +12,6 @@ namespace PwIntegrationProvider
         public IFormatSelectionForm Dlg;
     }
 
-    ;
     /// <summary>
     /// This implements the ODMA 1.0 compatible SPI.
     /// </summary>

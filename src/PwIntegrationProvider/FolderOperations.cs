@@ -1,6 +1,5 @@
 using DmsApi;
 using DmsApi.Interfaces;
-using PwIntegrationProvider;
 
 namespace PwIntegrationProvider
 {

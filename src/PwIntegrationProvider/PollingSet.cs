@@ -10,7 +10,7 @@ namespace PwIntegrationProvider
         : IPollingSet, IDisposable
     {
         // -------------------- private members --------------------------
-        private List<System.String> m_documents; //< the documents to poll for changes
+        private List<string> m_documents; //< the documents to poll for changes
         private uint m_milliseconds; //< the polling interval in milliseconds
         private bool m_bStarted; //< true while the polling is active
         private UInt32 m_cookieId; //< our cookie id which is passed back on all changed callbacks
@@ -81,13 +81,13 @@ namespace PwIntegrationProvider
         }
 
         [SpecialName]
-        protected virtual void raise_DocumentChanged(object value0, DocumentChangedEventArgs value1)
+        protected virtual void raise_DocumentChanged(object sender, DocumentChangedEventArgs e)
         {
             // The delegate is copied first so a handler removed on another thread cannot turn it
             // null between the check and the call.
             DocumentChangedEventHandler documentChangedEventHandler = m_documentChanged;
             if (documentChangedEventHandler != null) {
-                documentChangedEventHandler(value0, value1);
+                documentChangedEventHandler(sender, e);
             }
         }
         #endregion

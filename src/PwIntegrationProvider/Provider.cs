@@ -12,14 +12,14 @@ namespace PwIntegrationProvider
   public partial class Provider : IDmsProvider
 	{
 		[SpecialName]
-		protected virtual void raise_DocumentOpened(object value0, DocumentOpenedEventArgs value1)
+		protected virtual void raise_DocumentOpened(object sender, DocumentOpenedEventArgs e)
 		{
 			// The handler is copied to a local first, so a handler removed between the null check
 			// and the call cannot cause a null invocation.
 			DocumentOpenedEventHandler documentOpened = m_documentOpened;
 			if (documentOpened != null)
 			{
-				documentOpened.Invoke(value0, value1);
+				documentOpened.Invoke(sender, e);
 			}
 		}
 
@@ -35,8 +35,8 @@ namespace PwIntegrationProvider
             m_lastInitialiseProvider = this;
             // Two dictionaries map in both directions; entries must be added and removed in pairs
             // to stay consistent.
-            m_OdmaIdToFilename = new System.Collections.Generic.Dictionary<string, string>();
-            m_FilenameToOdmaId = new System.Collections.Generic.Dictionary<string, string>();
+            m_OdmaIdToFilename = new Dictionary<string, string>();
+            m_FilenameToOdmaId = new Dictionary<string, string>();
         }
 
 		public virtual event DocumentOpenedEventHandler DocumentOpened
@@ -228,7 +228,7 @@ namespace PwIntegrationProvider
 			{
 				// Only an exact value of 1 counts as enabled; any other value, including -1, reads
 				// as false.
-				return (byte)((1 == Module1.aaApi_GetUserNumericSetting(139)) ? 1 : 0) != 0;
+				return 1 == Module1.aaApi_GetUserNumericSetting(139);
 			}
 		}
 
@@ -259,7 +259,7 @@ namespace PwIntegrationProvider
 			get
 			{
 				// Only an exact GUI setting value of 1 enables the dialog.
-				return (byte)((1 == Module1.aaApi_GetGUISetting(7)) ? 1 : 0) != 0;
+				return 1 == Module1.aaApi_GetGUISetting(7);
 			}
 		}
 
