@@ -60,17 +60,17 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int IsSlotEmptyW(SlotTableW* self)
     {
-        return *(int *)((nint)self + (nint)12) == 0 ? 1 : 0;
+        return *(int *)((nint)self + 12) == 0 ? 1 : 0;
     }
     
     internal static unsafe int IsSlotEmptyX(SlotTableX* self)
     {
-        return *(int *)((nint)self + (nint)12) == 0 ? 1 : 0;
+        return *(int *)((nint)self + 12) == 0 ? 1 : 0;
     }
     
     internal static unsafe int IsSlotEmptyY(HyMap* self)
     {
-        return *(int *)((nint)self + (nint)12) == 0 ? 1 : 0;
+        return *(int *)((nint)self + 12) == 0 ? 1 : 0;
     }
     
     internal static unsafe std.NodeIterator* ReturnFirstIterator(std.NodeIterator* self, std.LocaleSlot92* other)
@@ -121,7 +121,7 @@ internal partial class Module1
     
     internal static unsafe bool AreSameIndex(std.IndexKey* self, std.IndexKey* _Right)
     {
-        return *(int *)((nint)self + (nint)4) != *(int *)((nint)_Right + (nint)4);
+        return *(int *)((nint)self + 4) != *(int *)((nint)_Right + 4);
     }
     
     internal static unsafe ATL.BufferHandle* InitHandleWithValue(ATL.BufferHandle* self, int nNull)
@@ -276,7 +276,7 @@ internal partial class Module1
     
     internal static unsafe int GetCount(ElementList* self)
     {
-        return *(int *)((nint)self + (nint)8);
+        return *(int *)((nint)self + 8);
     }
     
     /// <summary>
@@ -286,7 +286,7 @@ internal partial class Module1
     internal static unsafe int AppendElement(ElementList* self, ATL.HandleValue4* newElement)
     {
         int index;
-        index = *(int *)((nint)self + (nint)8);
+        index = *(int *)((nint)self + 8);
         // A negative count means the list is corrupt, so the call throws instead of growing from
         // it.
         if (index < 0)
@@ -294,7 +294,7 @@ internal partial class Module1
             AfxThrowInvalidArgException();
         }
         ejh(self, index + 1, -1);
-        eyh((ATL.HandleValue4*)((index * 4) + *(int *)((nint)self + (nint)4)), newElement);
+        eyh((ATL.HandleValue4*)((index * 4) + *(int *)((nint)self + 4)), newElement);
         return index;
     }
 
@@ -306,13 +306,13 @@ internal partial class Module1
     {
         if ((nint)self != (nint)src)
         {
-            ejh(self, *(int *)((nint)src + (nint)8), -1);
+            ejh(self, *(int *)((nint)src + 8), -1);
             ATL.HandleValue4* target;
             ATL.HandleValue4* source;
             int remaining;
-            remaining = *(int *)((nint)src + (nint)8);
-            source = (ATL.HandleValue4*)(*(int *)((nint)src + (nint)4));
-            target = (ATL.HandleValue4*)(*(int *)((nint)self + (nint)4));
+            remaining = *(int *)((nint)src + 8);
+            source = (ATL.HandleValue4*)(*(int *)((nint)src + 4));
+            target = (ATL.HandleValue4*)(*(int *)((nint)self + 4));
             if (remaining != 0)
             {
                 // The data pointers are checked only when there is something to copy, since an
@@ -326,9 +326,9 @@ internal partial class Module1
                     remaining = remaining - 1;
                     ATL.HandleValue4* current;
                     current = target;
-                    target = (ATL.HandleValue4*)((nint)target + (nint)4);
+                    target = (ATL.HandleValue4*)((nint)target + 4);
                     eyh(current, source);
-                    source = (ATL.HandleValue4*)((nint)source + (nint)4);
+                    source = (ATL.HandleValue4*)((nint)source + 4);
                 }
                 while (remaining != 0);
             }
@@ -341,9 +341,9 @@ internal partial class Module1
     /// </summary>
     internal static unsafe ATL.HandleValue4* GetElementAt(ElementList* self, int nIndex)
     {
-        if (nIndex >= 0 && nIndex < *(int *)((nint)self + (nint)8))
+        if (nIndex >= 0 && nIndex < *(int *)((nint)self + 8))
         {
-            return (ATL.HandleValue4*)((nIndex * 4) + *(int *)((nint)self + (nint)4));
+            return (ATL.HandleValue4*)((nIndex * 4) + *(int *)((nint)self + 4));
         }
         AfxThrowInvalidArgException();
         return null;
@@ -370,14 +370,14 @@ internal partial class Module1
         *(short *)self = 8;
         char * text;
         text = SysAllocString(lpszSrc);
-        *(int *)((nint)self + (nint)8) = (int)text;
+        *(int *)((nint)self + 8) = (int)text;
         // A null result for a non-null source means allocation failed. The variant is then left as
         // VT_ERROR with the failure code as its payload before czb is called. A null source
         // legitimately yields a null BSTR.
         if (text == null && lpszSrc != null)
         {
             *(short *)self = 10;
-            *(int *)((nint)self + (nint)8) = -2147024882;
+            *(int *)((nint)self + 8) = -2147024882;
             czb(-2147024882);
         }
         return self;
@@ -402,7 +402,7 @@ internal partial class Module1
         }
         short boolValue;
         boolValue = (short) value;
-        *(short *)((nint)self + (nint)8) = boolValue;
+        *(short *)((nint)self + 8) = boolValue;
         return self;
     }
     
@@ -492,9 +492,9 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void SerializeElements(ElementList* self, CArchive * archive)
     {
-        if (((*(int *)((nint)archive + (nint)24) & 1) == 0))
+        if (((*(int *)((nint)archive + 24) & 1) == 0))
         {
-            ezc(archive, (uint)(*(int *)((nint)self + (nint)8)));
+            ezc(archive, (uint)(*(int *)((nint)self + 8)));
         }
         else
         {
@@ -502,7 +502,7 @@ internal partial class Module1
             count = ezb(archive);
             ejh(self, (int)count, -1);
         }
-        eze(archive, (ATL.HandleValue4*)(*(int *)((nint)self + (nint)4)), *(int *)((nint)self + (nint)8));
+        eze(archive, (ATL.HandleValue4*)(*(int *)((nint)self + 4)), *(int *)((nint)self + 8));
     }
     
     internal static unsafe void NoOpException(CException * self)
@@ -511,7 +511,7 @@ internal partial class Module1
 
     internal static unsafe void ReleaseFolderId(wpsWOdm_FolderId_class * self)
     {
-        DestroyHandleValue((ATL.HandleValue4*)((nint)self + (nint)4));
+        DestroyHandleValue((ATL.HandleValue4*)((nint)self + 4));
     }
     
     internal static unsafe void ReleaseUtilsHandle(Bentley.ProjectWise.Utils.UtilsHandleG* self)
@@ -537,7 +537,7 @@ internal partial class Module1
             {
                 *(int *)current = *(int *)_Val;
                 remaining = remaining - 1u;
-                current = (char**)((nint)current + (nint)4);
+                current = (char**)((nint)current + 4);
             }
             while (remaining > 0u);
         }
@@ -768,25 +768,25 @@ internal partial class Module1
         ATL.HandleValue4* current;
         ATL.HandleValue4* last;
         uint first;
-        first = (uint)(*(int *)((nint)self + (nint)4));
+        first = (uint)(*(int *)((nint)self + 4));
         if (first != 0u)
         {
-            last = (ATL.HandleValue4*)(*(int *)((nint)self + (nint)8));
+            last = (ATL.HandleValue4*)(*(int *)((nint)self + 8));
             current = (ATL.HandleValue4*)first;
             if ((nint)current != (nint)last)
             {
                 do
                 {
                     fgm(current, 0u);
-                    current = (ATL.HandleValue4*)((nint)current + (nint)4);
+                    current = (ATL.HandleValue4*)((nint)current + 4);
                 }
                 while ((nint)current != (nint)last);
             }
-            delete((void*)(*(int *)((nint)self + (nint)4)));
+            delete((void*)(*(int *)((nint)self + 4)));
         }
-        *(int *)((nint)self + (nint)4) = 0;
-        *(int *)((nint)self + (nint)8) = 0;
-        *(int *)((nint)self + (nint)12) = 0;
+        *(int *)((nint)self + 4) = 0;
+        *(int *)((nint)self + 8) = 0;
+        *(int *)((nint)self + 12) = 0;
     }
     
     internal static unsafe void NoOpVs(std.VectorHandleS* self)
@@ -811,7 +811,7 @@ internal partial class Module1
             do
             {
                 fgm(current, 0u);
-                current = (ATL.HandleValue4*)((nint)current + (nint)4);
+                current = (ATL.HandleValue4*)((nint)current + 4);
             }
             while ((nint)current != (nint)_Last);
         }
@@ -898,7 +898,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void FreeIfAllocated(ATL.CharBufferHolder* self)
     {
-        if (*(int *)self != (nint)self + (nint)4)
+        if (*(int *)self != (nint)self + 4)
         {
             FreeBuffer(self);
         }
@@ -906,7 +906,7 @@ internal partial class Module1
     
     internal static unsafe void FreeIfAllocatedWi(ATL.WideBufferHolder* self)
     {
-        if (*(int *)self != (nint)self + (nint)4)
+        if (*(int *)self != (nint)self + 4)
         {
             FreeBufferWi(self);
         }
@@ -955,8 +955,8 @@ internal partial class Module1
     internal static unsafe ATL.StringArray* InitArrayHandle(ATL.StringArray* self)
     {
         *(int *)self = 0;
-        *(int *)((nint)self + (nint)4) = 0;
-        *(int *)((nint)self + (nint)8) = 0;
+        *(int *)((nint)self + 4) = 0;
+        *(int *)((nint)self + 8) = 0;
         return self;
     }
     
@@ -974,18 +974,18 @@ internal partial class Module1
             free((void*)keys);
             *(int *)self = 0;
         }
-        values = (uint)(*(int *)((nint)self + (nint)4));
+        values = (uint)(*(int *)((nint)self + 4));
         if (values != 0u)
         {
             free((void*)values);
-            *(int *)((nint)self + (nint)4) = 0;
+            *(int *)((nint)self + 4) = 0;
         }
-        *(int *)((nint)self + (nint)8) = 0;
+        *(int *)((nint)self + 8) = 0;
     }
     
     internal static unsafe int GetArrayCount(ATL.StringArray* self)
     {
-        return *(int *)((nint)self + (nint)8);
+        return *(int *)((nint)self + 8);
     }
     
     /// <summary>
@@ -994,7 +994,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe char** GetArrayElementPointer(ATL.StringArray* self, int nIndex)
     {
-        if (nIndex >= 0 && nIndex < *(int *)((nint)self + (nint)8))
+        if (nIndex >= 0 && nIndex < *(int *)((nint)self + 8))
         {
             return (char**)((nIndex * 4) + *(int *)self);
         }
@@ -1015,13 +1015,13 @@ internal partial class Module1
             free((void*)keys);
             *(int *)self = 0;
         }
-        values = (uint)(*(int *)((nint)self + (nint)4));
+        values = (uint)(*(int *)((nint)self + 4));
         if (values != 0u)
         {
             free((void*)values);
-            *(int *)((nint)self + (nint)4) = 0;
+            *(int *)((nint)self + 4) = 0;
         }
-        *(int *)((nint)self + (nint)8) = 0;
+        *(int *)((nint)self + 8) = 0;
     }
     
     /// <summary>
@@ -1076,7 +1076,7 @@ internal partial class Module1
                 NoOpDestroyEntry((void*)keySlot, (char**)(*(int *)self + nIndex * 4));
             }
         }
-        valueSlot = (ATL.StringArray.StringArrayEntry*)(*(int *)((nint)self + (nint)4) + offset);
+        valueSlot = (ATL.StringArray.StringArrayEntry*)(*(int *)((nint)self + 4) + offset);
         bool valueStored = false;
         try
         {
@@ -1090,7 +1090,7 @@ internal partial class Module1
         {
             if (!valueStored)
             {
-                NoOpDestroyEntry((void*)valueSlot, (char**)(*(int *)((nint)self + (nint)4) + nIndex * 4));
+                NoOpDestroyEntry((void*)valueSlot, (char**)(*(int *)((nint)self + 4) + nIndex * 4));
             }
         }
     }
@@ -1108,24 +1108,24 @@ internal partial class Module1
         char** keys;
         // _recalloc multiplies count by element size and keeps the old block when it fails. That
         // is why the stored pointer is replaced only on success.
-        keys = (char**)_recalloc((void*)(*(int *)self), (uint)(*(int *)((nint)self + (nint)8) + 1), 
+        keys = (char**)_recalloc((void*)(*(int *)self), (uint)(*(int *)((nint)self + 8) + 1), 
             4u);
         if (keys == null)
         {
             return 0;
         }
         *(int *)self = (int)keys;
-        values = (char**)_recalloc((void*)(*(int *)((nint)self + (nint)4)), (uint)(*(int *)((nint)self + (nint)8) + 1),
+        values = (char**)_recalloc((void*)(*(int *)((nint)self + 4)), (uint)(*(int *)((nint)self + 8) + 1),
             4u);
         if (values == null)
         {
             return 0;
         }
-        *(int *)((nint)self + (nint)4) = (int)values;
+        *(int *)((nint)self + 4) = (int)values;
         // The new entry goes at the old count, which is the last slot of both freshly grown
         // arrays.
-        SetArrayEntry(self, *(int *)((nint)self + (nint)8), key, val);
-        *(int *)((nint)self + (nint)8) = *(int *)((nint)self + (nint)8) + 1;
+        SetArrayEntry(self, *(int *)((nint)self + 8), key, val);
+        *(int *)((nint)self + 8) = *(int *)((nint)self + 8) + 1;
         return 1;
     }
     
@@ -1143,7 +1143,7 @@ internal partial class Module1
     internal static unsafe void FreeCwIfAllocated(ATL.StringBufferCw* self)
     {
         // The same inline-versus-heap test as FreeIfAllocated applies here.
-        if (*(int *)self != (nint)self + (nint)4)
+        if (*(int *)self != (nint)self + 4)
         {
             FreeCwBuffer(self);
         }
@@ -1189,7 +1189,7 @@ internal partial class Module1
         }
         else
         {
-            *(int *)self = (int)((nint)self + (nint)4);
+            *(int *)self = (int)((nint)self + 4);
         }
         return (char*)(*(int *)self);
     }
@@ -1229,9 +1229,9 @@ internal partial class Module1
     /// </summary>
     internal static unsafe char ** GetArrayElementAt(ATL.StringArray* self, int nIndex)
     {
-        if (nIndex >= 0 && nIndex < *(int *)((nint)self + (nint)8))
+        if (nIndex >= 0 && nIndex < *(int *)((nint)self + 8))
         {
-            return (char**)((nIndex * 4) + *(int *)((nint)self + (nint)4));
+            return (char**)((nIndex * 4) + *(int *)((nint)self + 4));
         }
         RaiseException(3221225612u, 1u, 0u, 0);
         return null;
@@ -1271,7 +1271,7 @@ internal partial class Module1
     internal static unsafe void FreeCxIfAllocated(ATL.StringBufferCx* self)
     {
         // The same inline-versus-heap test as FreeIfAllocated applies here.
-        if (*(int *)self != (nint)self + (nint)4)
+        if (*(int *)self != (nint)self + 4)
         {
             FreeCxBuffer(self);
         }
@@ -1311,7 +1311,7 @@ internal partial class Module1
         }
         else
         {
-            *(int *)self = (int)((nint)self + (nint)4);
+            *(int *)self = (int)((nint)self + 4);
         }
         return (char*)(*(int *)self);
     }
@@ -1335,7 +1335,7 @@ internal partial class Module1
     internal static unsafe void FreeCyIfAllocated(ATL.ByteBuffer* self)
     {
         // The same inline-versus-heap test as FreeIfAllocated applies here.
-        if (*(int *)self != (nint)self + (nint)4)
+        if (*(int *)self != (nint)self + 4)
         {
             FreeCyBuffer(self);
         }
@@ -1375,7 +1375,7 @@ internal partial class Module1
         }
         else
         {
-            *(int *)self = (int)((nint)self + (nint)4);
+            *(int *)self = (int)((nint)self + 4);
         }
         return (byte*)(*(int *)self);
     }
